@@ -52,7 +52,7 @@ public class FloatingService : Service, View.IOnTouchListener
 
     public override StartCommandResult OnStartCommand(Intent intent, [GeneratedEnum] StartCommandFlags flags, int startId)
     {
-        _floatingView = LayoutInflater.From(this).Inflate(Resource.Layout.floating_action_button, null);
+        _floatingView = LayoutInflater.From(this).Inflate(Resource.Layout.layout_floating_widget, null);
         SetTouchListener();
 
         // Not focusable, so key input stays with the app underneath. With centre gravity, X and Y

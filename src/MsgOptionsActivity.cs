@@ -48,7 +48,7 @@ namespace MarutiSandeshaVaahaka
         {
             Log.Info(MainActivity.LogTag, this.GetType().FullName, "MsgOptionsActivity - OnCreate");
             base.OnCreate(savedInstanceState);
-            SetContentView (Resource.Layout.what_to_send_layout);
+            SetContentView (Resource.Layout.layout_msg_options);
  
             // Get our controls from the layout resource,
             // and attach events to them
@@ -370,7 +370,7 @@ namespace MarutiSandeshaVaahaka
 
         private void EnableImageControls()
         {
-            this.msgTextBoxLabel.Text = this.GetString(Resource.String.EnterShortCaptionLabel);
+            this.msgTextBoxLabel.Text = this.GetString(Resource.String.EnterImageCaption);
 
             this.imageAttachButton.Enabled = true;
             this.imageAttachButton.Visibility = ViewStates.Visible;
@@ -388,7 +388,7 @@ namespace MarutiSandeshaVaahaka
 
         private void DisableImageControls()
         {
-            this.msgTextBoxLabel.Text = this.GetString(Resource.String.EnterMsgLabel);
+            this.msgTextBoxLabel.Text = this.GetString(Resource.String.EnterMessage);
 
             this.imageAttachButton.Enabled = false;
 

@@ -24,7 +24,7 @@ namespace MarutiSandeshaVaahaka
 
         public string GetMessageInstruction()
         {
-            return Application.Context.GetString(Resource.String.sms_message_instruction);
+            return Application.Context.GetString(Resource.String.FloatingWidgetNoteForSMS);
         }
 
         public void LogMessageCount()

@@ -45,7 +45,7 @@ namespace MarutiSandeshaVaahaka
 
         public string GetMessageInstruction()
         {
-            return Android.App.Application.Context.GetString(Resource.String.whatsapp_image_message_instruction);
+            return Android.App.Application.Context.GetString(Resource.String.FloatingWidgetNoteForWhatsappImage);
         }
 
         public void LogMessageCount()

@@ -41,7 +41,7 @@ namespace MarutiSandeshaVaahaka
 
         public string GetMessageInstruction()
         {
-            return Application.Context.GetString(Resource.String.whatsapp_message_instruction);
+            return Application.Context.GetString(Resource.String.FloatingWidgetNoteForWhatsapp);
         }
 
         public void LogMessageCount()
