@@ -33,7 +33,8 @@ public class Phone : IWindowManager
     };
     readonly List<Activity> activities = new();
     readonly Dictionary<Type, Service> services = new();
-    readonly List<(View View, WindowManagerLayoutParams Params)> windows = new();
+    // The overlay windows, where the window manager last put them.
+    readonly List<(View View, int X, int Y)> windows = new();
     readonly HashSet<string> grantedPermissions = new();
     // Another app's screen, in front of the app's activities.
     string foregroundApp;
@@ -130,9 +131,9 @@ public class Phone : IWindowManager
     {
         output.WriteLine("== " + (foregroundApp ?? (TopActivity == null ? "home screen" : Title(TopActivity))) + " ==");
         ShowViews(Screen);
-        foreach (var (view, layout) in windows)
+        foreach (var (view, x, y) in windows)
         {
-            output.WriteLine($"-- floating panel at x={layout.X} y={layout.Y} --");
+            output.WriteLine($"-- floating panel at x={x} y={y} --");
             ShowViews(view);
         }
     }
@@ -272,10 +273,13 @@ public class Phone : IWindowManager
         return true;
     }
 
-    void IWindowManager.AddView(View view, ViewGroup.LayoutParams layout) => windows.Add((view, (WindowManagerLayoutParams)layout));
+    void IWindowManager.AddView(View view, ViewGroup.LayoutParams layout) => windows.Add(Window(view, layout));
 
     void IWindowManager.UpdateViewLayout(View view, ViewGroup.LayoutParams layout) =>
-        windows[windows.FindIndex(window => window.View == view)] = (view, (WindowManagerLayoutParams)layout);
+        windows[windows.FindIndex(window => window.View == view)] = Window(view, layout);
+
+    static (View, int, int) Window(View view, ViewGroup.LayoutParams layout) =>
+        (view, ((WindowManagerLayoutParams)layout).X, ((WindowManagerLayoutParams)layout).Y);
 
     void IWindowManager.RemoveView(View view) => windows.RemoveAll(window => window.View == view);
 

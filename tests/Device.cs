@@ -1,3 +1,4 @@
+using System.Reflection;
 using MarutiSandeshaVaahaka;
 using StandIn;
 using Xunit;
@@ -11,6 +12,13 @@ namespace Tests;
 // the phone's questions; what it shows is read back from the screen and from what the phone printed.
 sealed class Device : TextReader
 {
+    // The app's static fields as they were before any test ran.
+    static readonly Dictionary<FieldInfo, object> firstState = typeof(MainActivity).Assembly.GetTypes()
+        .Where(type => !type.ContainsGenericParameters)
+        .SelectMany(type => type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+        .Where(field => !field.IsLiteral && !field.IsInitOnly)
+        .ToDictionary(field => field, field => field.GetValue(null));
+
     readonly Queue<string> answers = new();
     readonly StringWriter output = new();
     readonly Phone phone;
@@ -18,8 +26,8 @@ sealed class Device : TextReader
     public Device(bool hasWhatsApp = true)
     {
         // A new process: the app's static state starts afresh.
-        foreach (var type in typeof(MainActivity).Assembly.GetTypes().Where(type => !type.ContainsGenericParameters))
-            type.TypeInitializer?.Invoke(null, null);
+        foreach (var (field, value) in firstState)
+            field.SetValue(null, value);
         phone = new Phone(typeof(MainActivity).Assembly, this, output, hasWhatsApp);
         phone.Boot(typeof(MainActivity));
     }
