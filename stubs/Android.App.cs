@@ -21,12 +21,12 @@ namespace Android.App
     {
     }
 
-    public enum Result { Canceled = 0, Ok = -1 }
+    public enum Result { Canceled = 0 }
 
     public enum StartCommandResult { Sticky = 1 }
 
     [Flags]
-    public enum StartCommandFlags { Redelivery = 1 }
+    public enum StartCommandFlags { }
 
     public enum StopForegroundFlags { Remove = 1 }
 

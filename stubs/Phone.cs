@@ -18,7 +18,7 @@ public class Phone : IWindowManager
 {
     static readonly XNamespace android = "http://schemas.android.com/apk/res/android";
 
-    public static Phone Current { get; private set; }
+    internal static Phone Current { get; private set; }
 
     readonly Type resource;
     readonly string appDirectory;
@@ -51,13 +51,13 @@ public class Phone : IWindowManager
             installedApps.Remove("com.whatsapp");
     }
 
-    public bool CanDrawOverlays { get; private set; }
+    internal bool CanDrawOverlays { get; private set; }
 
-    public string PackageName => (string)Manifest.Root.Attribute("package");
+    internal string PackageName => (string)Manifest.Root.Attribute("package");
 
-    public XDocument Manifest => XDocument.Load(Path.Combine(appDirectory, "Properties", "AndroidManifest.xml"));
+    internal XDocument Manifest => XDocument.Load(Path.Combine(appDirectory, "Properties", "AndroidManifest.xml"));
 
-    public Activity TopActivity => activities.LastOrDefault();
+    internal Activity TopActivity => activities.LastOrDefault();
 
     View Screen => foregroundApp == null ? TopActivity?.ContentView : null;
 
@@ -116,7 +116,7 @@ public class Phone : IWindowManager
         return true;
     }
 
-    public string Ask(string question)
+    internal string Ask(string question)
     {
         output.WriteLine("? " + question);
         var answer = input.ReadLine() ?? string.Empty;
@@ -125,7 +125,7 @@ public class Phone : IWindowManager
         return answer.Trim();
     }
 
-    public void Show(string line) => output.WriteLine(line);
+    internal void Show(string line) => output.WriteLine(line);
 
     public void ShowScreen()
     {
@@ -166,13 +166,13 @@ public class Phone : IWindowManager
     // A finger reaches only a view that is shown and enabled.
     void Touch(View view, Action act)
     {
+        var reached = view.Enabled;
         for (var shown = view; shown != null; shown = shown.Parent)
-            if (shown.Visibility != ViewStates.Visible || !view.Enabled)
-            {
-                output.WriteLine(NameOf("Id", view.Id) + " is hidden or disabled: nothing happens");
-                return;
-            }
-        act();
+            reached &= shown.Visibility == ViewStates.Visible;
+        if (reached)
+            act();
+        else
+            output.WriteLine(NameOf("Id", view.Id) + " is hidden or disabled: nothing happens");
     }
 
     void Drag(View view, int dx, int dy)
@@ -216,7 +216,7 @@ public class Phone : IWindowManager
             TopActivity?.OnPause();
     }
 
-    public void StartActivity(Intent intent)
+    internal void StartActivity(Intent intent)
     {
         if (intent.Component != null)
         {
@@ -232,17 +232,17 @@ public class Phone : IWindowManager
         output.WriteLine("-> " + package + " opens " + intent);
     }
 
-    public bool CanOpen(Android.Net.Uri uri) => installedApps.Values.Any(schemes => schemes.Contains(uri.Scheme));
+    internal bool CanOpen(Android.Net.Uri uri) => installedApps.Values.Any(schemes => schemes.Contains(uri.Scheme));
 
     // The only screen that the app starts for a result: the overlay permission's settings screen.
-    public void StartActivityForResult(Activity activity, Intent intent, int requestCode)
+    internal void StartActivityForResult(Activity activity, Intent intent, int requestCode)
     {
         CanDrawOverlays = Ask("Settings " + intent.Data + ": allow " + Label + " to display over other apps? (y/n)").StartsWith('y');
         activity.OnActivityResult(requestCode, Result.Canceled, null);
     }
 
     // A permission that the manifest does not declare is refused without asking.
-    public void RequestPermissions(Activity activity, string[] permissions, int requestCode)
+    internal void RequestPermissions(Activity activity, string[] permissions, int requestCode)
     {
         var declared = Manifest.Root.Elements("uses-permission").Select(element => (string)element.Attribute(android + "name")).ToList();
         foreach (var permission in permissions)
@@ -252,9 +252,9 @@ public class Phone : IWindowManager
             permissions.Select(permission => IsGranted(permission) ? Permission.Granted : Permission.Denied).ToArray());
     }
 
-    public bool IsGranted(string permission) => grantedPermissions.Contains(permission);
+    internal bool IsGranted(string permission) => grantedPermissions.Contains(permission);
 
-    public void StartService(Intent intent)
+    internal void StartService(Intent intent)
     {
         if (!services.TryGetValue(intent.Component, out var service))
         {
@@ -265,7 +265,7 @@ public class Phone : IWindowManager
         service.OnStartCommand(intent, 0, ++startId);
     }
 
-    public bool StopService(Intent intent)
+    internal bool StopService(Intent intent)
     {
         if (!services.Remove(intent.Component, out var service))
             return false;
@@ -283,7 +283,7 @@ public class Phone : IWindowManager
 
     void IWindowManager.RemoveView(View view) => windows.RemoveAll(window => window.View == view);
 
-    public View Inflate(int layout) => Build(XDocument.Load(ResourceFile("@layout/" + NameOf("Layout", layout))).Root);
+    internal View Inflate(int layout) => Build(XDocument.Load(ResourceFile("@layout/" + NameOf("Layout", layout))).Root);
 
     View Build(XElement element)
     {
@@ -302,13 +302,13 @@ public class Phone : IWindowManager
         return view;
     }
 
-    public string GetString(int id) => Resolve("@string/" + NameOf("String", id));
+    internal string GetString(int id) => Resolve("@string/" + NameOf("String", id));
 
     string Resolve(string text) => !text.StartsWith("@string/") ? text
         : XDocument.Load(ResourceFile("@values/strings")).Root.Elements("string").First(element => (string)element.Attribute("name") == text[8..]).Value;
 
     // "@xml/filepaths" is Resources/xml/filepaths.xml in the app's folder.
-    public string ResourceFile(string reference) => Path.Combine(appDirectory, "Resources", reference[1..] + ".xml");
+    internal string ResourceFile(string reference) => Path.Combine(appDirectory, "Resources", reference[1..] + ".xml");
 
     string NameOf(string kind, int id) => resource.GetNestedType(kind).GetFields().First(field => (int)field.GetRawConstantValue() == id).Name;
 
