@@ -81,6 +81,8 @@ namespace Android.Content
 
         public string PackageName => Phone.Current.PackageName;
 
+        public Res.Resources Resources => new();
+
         public virtual void StartActivity(Intent intent) => Phone.Current.StartActivity(intent);
 
         public virtual void StartService(Intent service) => Phone.Current.StartService(service);

@@ -1,5 +1,7 @@
 // Stand-in for the rest of Mono.Android that the app calls: Android.Graphics, Android.Net,
-// Android.Provider.Settings, Android.Runtime, Android.Util.Log and Java.IO.File.
+// Android.Content.Res, Android.Provider.Settings, Android.Runtime, Android.Util (Log,
+// DisplayMetrics) and Java.IO.File.
+using System.Buffers.Binary;
 using Android.Content;
 using StandIn;
 
@@ -9,32 +11,61 @@ namespace Android.Graphics
 
     public class Bitmap
     {
-        internal Bitmap(string name) => Name = name;
+        internal Bitmap(string name, int width, int height) => (Name, Width, Height) = (name, width, height);
 
         internal string Name { get; }
+        internal int Width { get; }
+        internal int Height { get; }
     }
 
     public static class BitmapFactory
     {
         public class Options
         {
+            public bool InJustDecodeBounds { get; set; }
+            public int InSampleSize { get; set; }
             public int OutWidth { get; set; }
             public int OutHeight { get; set; }
         }
 
-        // Decodes PNG, JPEG and GIF files; anything else gives null, as on a phone.
+        // Reads the size of a PNG, JPEG or GIF file into OutWidth and OutHeight (-1 for anything
+        // else, which gives null), as on a phone. With InJustDecodeBounds that is all; else the
+        // image is decoded at 1/InSampleSize of its size, rounded down to a power of two.
         public static Bitmap DecodeFile(string pathName, Options opts)
         {
-            if (!File.Exists(pathName))
+            var size = File.Exists(pathName) ? Size(File.ReadAllBytes(pathName)) : null;
+            (opts.OutWidth, opts.OutHeight) = size ?? (-1, -1);
+            if (size == null || opts.InJustDecodeBounds)
                 return null;
-            var head = new byte[4];
-            using (var file = File.OpenRead(pathName))
-                file.ReadAtLeast(head, head.Length, false);
-            bool image = head.AsSpan().StartsWith(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' })
-                || head.AsSpan().StartsWith(new byte[] { 0xFF, 0xD8, 0xFF })
-                || head.AsSpan().StartsWith("GIF8"u8);
-            return image ? new Bitmap(Path.GetFileName(pathName)) : null;
+            int sample = 1;
+            while (sample * 2 <= opts.InSampleSize)
+                sample *= 2;
+            return new Bitmap(Path.GetFileName(pathName), Math.Max(1, opts.OutWidth / sample), Math.Max(1, opts.OutHeight / sample));
         }
+
+        static (int, int)? Size(byte[] data)
+        {
+            var head = data.AsSpan();
+            if (head.StartsWith(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }) && data.Length >= 24)
+                return (BinaryPrimitives.ReadInt32BigEndian(head[16..]), BinaryPrimitives.ReadInt32BigEndian(head[20..]));
+            if (head.StartsWith("GIF8"u8) && data.Length >= 10)
+                return (BinaryPrimitives.ReadUInt16LittleEndian(head[6..]), BinaryPrimitives.ReadUInt16LittleEndian(head[8..]));
+            // A JPEG's size is in its start-of-frame segment, FF C0 to FF CF but for C4, C8 and CC:
+            // length, precision, height, width.
+            if (head.StartsWith(new byte[] { 0xFF, 0xD8, 0xFF }))
+                for (int at = 2; at + 9 <= data.Length && data[at] == 0xFF; at += 2 + BinaryPrimitives.ReadUInt16BigEndian(head[(at + 2)..]))
+                    if (data[at + 1] is >= 0xC0 and <= 0xCF and not 0xC4 and not 0xC8 and not 0xCC)
+                        return (BinaryPrimitives.ReadUInt16BigEndian(head[(at + 7)..]), BinaryPrimitives.ReadUInt16BigEndian(head[(at + 5)..]));
+            return null;
+        }
+    }
+}
+
+namespace Android.Content.Res
+{
+    public class Resources
+    {
+        public Util.DisplayMetrics DisplayMetrics => new() { WidthPixels = Phone.Current.ScreenWidth, HeightPixels = Phone.Current.ScreenHeight };
     }
 }
 
@@ -105,6 +136,12 @@ namespace Android.Util
             Phone.Current.Show(priority + "/" + tag + ": " + msg);
             return msg.Length;
         }
+    }
+
+    public class DisplayMetrics
+    {
+        public int WidthPixels { get; internal set; }
+        public int HeightPixels { get; internal set; }
     }
 }
 

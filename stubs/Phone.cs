@@ -53,6 +53,10 @@ public class Phone : IWindowManager
 
     internal bool CanDrawOverlays { get; private set; }
 
+    // The screen's size in pixels, upright until the phone is turned.
+    internal int ScreenWidth { get; private set; } = 1080;
+    internal int ScreenHeight { get; private set; } = 2400;
+
     internal string PackageName => (string)Manifest.Root.Attribute("package");
 
     internal XDocument Manifest => XDocument.Load(Path.Combine(appDirectory, "Properties", "AndroidManifest.xml"));
@@ -148,7 +152,7 @@ public class Phone : IWindowManager
                 + (view is CompoundButton { Checked: true } ? " checked" : "")
                 + (view.Enabled ? "" : " disabled")
                 + (view.Visibility == ViewStates.Visible ? "" : " hidden")
-                + (view is ImageView { Bitmap: not null } image ? " image=" + image.Bitmap.Name : ""));
+                + (view is ImageView { Bitmap: not null } image ? " image=" + image.Bitmap.Name + " " + image.Bitmap.Width + "x" + image.Bitmap.Height : ""));
         if (view is ViewGroup group)
             group.Children.ForEach(ShowViews);
     }
@@ -197,6 +201,7 @@ public class Phone : IWindowManager
         if (TopActivity is not Activity top)
             return;
         top.OnPause();
+        (ScreenWidth, ScreenHeight) = (ScreenHeight, ScreenWidth);
         var state = new Bundle();
         top.OnSaveInstanceState(state);
         activities.Remove(top);

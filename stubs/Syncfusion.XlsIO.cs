@@ -49,7 +49,8 @@ namespace Syncfusion.XlsIO
             // .xls files name their text's code page, which .NET has only through this provider.
             Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
             var sheets = new List<IWorksheet>();
-            using var reader = ExcelReaderFactory.CreateReader(stream);
+            // The stream stays the caller's: reading the workbook does not close it.
+            using var reader = ExcelReaderFactory.CreateReader(stream, new ExcelReaderConfiguration { LeaveOpen = true });
             do
             {
                 var rows = new List<string[]>();

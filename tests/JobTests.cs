@@ -86,7 +86,7 @@ public class JobTests
         Assert.Equal("Enter a short caption for the image:", app.Text("MessageEditBoxLabel"));
         Assert.DoesNotContain("hidden", app.View("ImageAttachButton"));
         app.Do("tap ImageAttachButton", Device.Data("photo.png"));
-        Assert.EndsWith("image=photo.png", app.View("ImagePreview"));
+        Assert.EndsWith("image=photo.png 1x1", app.View("ImagePreview"));
         Assert.Contains("hidden", app.View("NoImageText"));
         app.Do("type UserMessageTextBox Our new shop");
 
@@ -94,7 +94,7 @@ public class JobTests
         app.Do("tap send_button");
         Assert.Contains("checked", app.View("WhatsappImageMsgRadioBtn"));
         Assert.Equal("Our new shop", app.Text("UserMessageTextBox"));
-        Assert.EndsWith("image=photo.png", app.View("ImagePreview"));
+        Assert.EndsWith("image=photo.png 1x1", app.View("ImagePreview"));
 
         app.Do("tap ImageAttachButton", "");
         Assert.DoesNotContain("image=", app.View("ImagePreview"));
@@ -172,7 +172,7 @@ public class JobTests
         app.StartSession("Caption");
         Assert.DoesNotContain("?", app.Do("tap ImageAttachButton", Device.Data("contacts.xls")));
         Assert.Equal(@"Message sending session is in progress. \nCannot select image now!", app.Text("ErrorLabel"));
-        Assert.EndsWith("image=photo.png", app.View("ImagePreview"));
+        Assert.EndsWith("image=photo.png 1x1", app.View("ImagePreview"));
 
         app.Do("back");
         Assert.DoesNotContain("?", app.Do("tap select_excel_button", Device.Data("contacts.xls")));
