@@ -127,7 +127,7 @@ public class FloatingService : Service, View.IOnTouchListener
         if (currentPhoneMarker == 0)
         {
             //read from excel
-            Stream stream = fileResult.OpenReadAsync().Result;
+            using Stream stream = fileResult.OpenReadAsync().Result;
             using ExcelEngine excelEngine = new ExcelEngine();
             IApplication application = excelEngine.Excel;
             application.DefaultVersion = ExcelVersion.Xlsx;

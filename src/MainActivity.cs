@@ -209,7 +209,7 @@ namespace MarutiSandeshaVaahaka
             try
             {
                 // Blocks the calling thread until the stream is open.
-                Stream stream = cachedFileResult.OpenReadAsync().Result;
+                using Stream stream = cachedFileResult.OpenReadAsync().Result;
                 using ExcelEngine excelEngine = new ExcelEngine();
                 IApplication application = excelEngine.Excel;
                 application.DefaultVersion = ExcelVersion.Xlsx;

@@ -236,8 +236,15 @@ namespace MarutiSandeshaVaahaka
                 // Set the image bitmap in the preview image...
                 //
                 Android.Graphics.BitmapFactory.Options options = new Android.Graphics.BitmapFactory.Options();
-                options.OutWidth = imagePreview.Width;
-                options.OutHeight = imagePreview.Height;
+                // The first pass reads only the image's size, so a large photo is decoded at a
+                // fraction of it near the preview's size and never whole. The preview has no size
+                // before it is laid out, as in OnCreate; the screen's size bounds the image then.
+                options.InJustDecodeBounds = true;
+                Android.Graphics.BitmapFactory.DecodeFile(fileResult.FullPath, options);
+                int width = imagePreview.Width > 0 ? imagePreview.Width : this.Resources.DisplayMetrics.WidthPixels;
+                int height = imagePreview.Height > 0 ? imagePreview.Height : this.Resources.DisplayMetrics.HeightPixels;
+                options.InSampleSize = Math.Max(1, Math.Max(options.OutWidth / width, options.OutHeight / height));
+                options.InJustDecodeBounds = false;
                 // DecodeFile returns null for a file it cannot decode, and SetImageBitmap(null)
                 // then leaves the preview empty.
                 Android.Graphics.Bitmap imgBitmap = Android.Graphics.BitmapFactory.DecodeFile(fileResult.FullPath, options);

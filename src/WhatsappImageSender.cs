@@ -36,7 +36,6 @@ namespace MarutiSandeshaVaahaka
             sendIntent.PutExtra(Intent.ExtraStream, uriLocal);
             sendIntent.SetType("image/"+extension);
             sendIntent.PutExtra(Intent.ExtraText, UserInputState.Instance.MessageText);
-            sendIntent.SetType("text/plain");
             sendIntent.AddFlags(ActivityFlags.NewTask);
             // Lets the receiving app read the content URI; without it the image cannot be opened.
             sendIntent.AddFlags(ActivityFlags.GrantReadUriPermission);

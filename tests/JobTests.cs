@@ -99,6 +99,10 @@ public class JobTests
         app.Do("tap ImageAttachButton", "");
         Assert.DoesNotContain("image=", app.View("ImagePreview"));
         Assert.DoesNotContain("hidden", app.View("NoImageText"));
+        // A camera-sized photo is decoded at a fraction of its size: the preview is not laid out,
+        // so the upright screen (1080x2400) bounds it.
+        app.Do("tap ImageAttachButton", Device.Data("camera.png"));
+        Assert.EndsWith("image=camera.png 2016x1512", app.View("ImagePreview"));
         app.Do("tap SMSRadioButton");
         Assert.Equal("Enter the message:", app.Text("MessageEditBoxLabel"));
         Assert.Contains("hidden", app.View("ImagePreview"));
@@ -216,7 +220,7 @@ public class JobTests
         app.Do("tap ImageAttachButton", Device.Data("photo.png"));
         app.StartSession("Our new shop");
         var shown = app.Do("tap widget_send_button");
-        Assert.Contains("-> com.whatsapp opens Intent { act=android.intent.action.SEND pkg=com.whatsapp", shown);
+        Assert.Contains("-> com.whatsapp opens Intent { act=android.intent.action.SEND pkg=com.whatsapp typ=image/png ", shown);
         Assert.Contains("jid=919876543210@s.whatsapp.net", shown);
         Assert.Contains("android.intent.extra.STREAM=content://com.example.marutisandeshavaahaka.fileprovider/root" + Device.Data("photo.png"), shown);
         Assert.Contains("android.intent.extra.TEXT=Our new shop", shown);
