@@ -113,7 +113,7 @@ public class FloatingService : Service, View.IOnTouchListener
 
     private void OnWidgetSendButtonClicked(object sender, EventArgs e)
     {
-        ReadExcelFileAndSendWhatsappMessages(UserInputState.Instance.ExcelFileResult);
+        ReadExcelFileAndSendMessages(UserInputState.Instance.ExcelFileResult);
     }
 
     private void SetTouchListener()
@@ -122,7 +122,7 @@ public class FloatingService : Service, View.IOnTouchListener
         linearLayoutButton.SetOnTouchListener(this);
     }
 
-    private void ReadExcelFileAndSendWhatsappMessages(FileResult fileResult)
+    private void ReadExcelFileAndSendMessages(FileResult fileResult)
     {
         if (currentPhoneMarker == 0)
         {
