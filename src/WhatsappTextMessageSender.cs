@@ -15,8 +15,7 @@ namespace MarutiSandeshaVaahaka
         {
             // Checks once whether the whatsapp: scheme has a handler, and blocks until it knows.
             // The result picks the scheme for every later send.
-            var task = Launcher.CanOpenAsync("whatsapp://send?phone=+911234567890&force=true&text=TestMessage");
-            supportsWhatsappUri = task.Result;
+            supportsWhatsappUri = Launcher.CanOpenAsync("whatsapp://send?phone=+911234567890&force=true&text=TestMessage").Result;
             Log.Info(MainActivity.LogTag, "SupportsWhatsappUri = "+ this.supportsWhatsappUri );
 
         }
